@@ -1,0 +1,7 @@
+namespace SolleRo.Interfaces
+{
+    public interface IPushNotification
+    {
+        string GetToken();
+    }
+}

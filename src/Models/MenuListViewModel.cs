@@ -1,0 +1,9 @@
+using System.Collections.ObjectModel;
+
+namespace SolleRo.Models
+{
+    public class MenuListViewModel : ObservableCollection<MenuModel>
+    {
+        public string NomeGroup;
+    }
+}
