@@ -7,6 +7,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using XFComponents.Ext;
 
+[assembly: Dependency(typeof(PopupManager))]
+[assembly: Dependency(typeof(LibraryFlex.Helpers.Http.HttpConnect))]
 namespace SolleRo
 {
     public partial class App : Application

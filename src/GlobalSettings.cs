@@ -6,7 +6,8 @@ namespace SolleRo
     public static class GlobalSettings
     {
         public const string cliente = "6";
-        public const string WebServerUrl = "https://ws.example/app/";
+        public static readonly string WebServerUrl =
+            System.Environment.GetEnvironmentVariable("SOLLERO_WS_URL") ?? "https://ws.example/app/";
         public const int versao = 3;
         public const string AppName = "Aracê";
         public const string DbName = "midero";

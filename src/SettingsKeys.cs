@@ -9,11 +9,13 @@ namespace SolleRo
         private const string SenhaKey = "senha";
         private const string NotificationIdKey = "NotificationId";
         private const string UuidAppKey = "UuidApp";
+        private const string SessionIdKey = "SessionId";
 
         private static readonly string UsuarioDefault = "";
         private static readonly string SenhaDefault = "";
         private static readonly string NotificationIdDefault = "";
         private static readonly string UuidAppDefault = "";
+        private static readonly string SessionIdDefault = "";
 
         static ISettings AppSettings
         {
@@ -45,6 +47,12 @@ namespace SolleRo
         {
             get { return AppSettings.GetValueOrDefault(UuidAppKey, UuidAppDefault); }
             set { AppSettings.AddOrUpdateValue(UuidAppKey, value); }
+        }
+
+        public static string SessionId
+        {
+            get { return AppSettings.GetValueOrDefault(SessionIdKey, SessionIdDefault); }
+            set { AppSettings.AddOrUpdateValue(SessionIdKey, value); }
         }
     }
 }

@@ -9,6 +9,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(SolleRo.Helpers.HttpClientHelper))]
 namespace SolleRo.Helpers
 {
     public class HttpClientHelper

@@ -1,7 +1,6 @@
 using SolleRo.Models;
 using SolleRo.Services;
 using SolleRo.View;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;

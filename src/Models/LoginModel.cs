@@ -1,5 +1,4 @@
 using System;
-using LibraryFlex.Extensions;
 using Newtonsoft.Json;
 using Plugin.DeviceInfo;
 using Plugin.DeviceInfo.Abstractions;

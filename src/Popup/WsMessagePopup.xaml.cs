@@ -1,7 +1,7 @@
 using System;
 using SolleRo.Models;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -23,8 +23,9 @@ namespace SolleRo.Popup
             this.btnFechar.IsVisible = wsMessage.Continua;
 
         }
-        private void btnAtualizar_Clicked(object sender, EventArgs e)
+        private async void btnAtualizar_Clicked(object sender, EventArgs e)
         {
+            await Browser.OpenAsync("https://play.google.com/store/apps/details?id=" + AppInfo.PackageName);
         }
 
         private void btnFechar_Clicked(object sender, EventArgs e)

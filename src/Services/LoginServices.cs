@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(SolleRo.Services.LoginServices))]
 namespace SolleRo.Services
 {
     public class LoginServices
@@ -29,8 +30,8 @@ namespace SolleRo.Services
             var loginModel = new LoginModel()
             {
                 Token = SettingsKeys.NotificationId,
-                Usuario = SettingsKeys.UsuarioLogin,
-                Senha = SettingsKeys.UsuarioSenha
+                Usuario = SettingsKeys.Usuario,
+                Senha = SettingsKeys.Senha
             };
 
             var loginResp = await Http.GetSimpleData<LoginResponse>(new Uri($"{GlobalSettings.WebServerUrl}aracewsdl.php"), loginModel);
@@ -49,8 +50,8 @@ namespace SolleRo.Services
         {
             var loginModel = new LoginModel
             {
-                Usuario = SettingsKeys.UsuarioLogin,
-                Senha = SettingsKeys.UsuarioSenha
+                Usuario = SettingsKeys.Usuario,
+                Senha = SettingsKeys.Senha
             };
 
             var loginResp = await Http.GetSimpleData<LoginResponse>(new Uri($"{GlobalSettings.WebServerUrl}aracewsdl.php"), loginModel);
@@ -70,8 +71,8 @@ namespace SolleRo.Services
             var connectionDb = Database.GetConnection();
             connectionDb.DeleteAll<UsuarioLoginModel>();
 
-            usuarioLogin.Usuario = SettingsKeys.UsuarioLogin;
-            usuarioLogin.Senha = SettingsKeys.UsuarioSenha;
+            usuarioLogin.Usuario = SettingsKeys.Usuario;
+            usuarioLogin.Senha = SettingsKeys.Senha;
 
             MasterPage.MasterPageViewModel.UsuarioAtualAcesso = new Usuario(usuarioLogin);
 

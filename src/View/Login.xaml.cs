@@ -12,7 +12,7 @@ namespace SolleRo.View
         public Login()
         {
             InitializeComponent();
-            if (Shared.Settings.enderecoAPI.Contains("dev"))
+            if (GlobalSettings.WebServerUrl.Contains("dev"))
             {
                 this.verificadorModoDev.Text = "Você está em modo de desenvolvimento!";
             }
@@ -21,7 +21,7 @@ namespace SolleRo.View
 
         async void EsqueciMinhaSenhaTapped(object sender, EventArgs e)
         {
-            if (Shared.Settings.enderecoAPI.Contains("dev"))
+            if (GlobalSettings.WebServerUrl.Contains("dev"))
             {
                 await Browser.OpenAsync("http://dev.portal.example/app/portal/#!/recuperarSenha");
             }

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using XFComponents;
 using XFComponents.Ext;
 
 namespace SolleRo.View

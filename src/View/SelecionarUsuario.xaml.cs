@@ -16,7 +16,7 @@ namespace SolleRo.View
         public SelecionarUsuario()
         {
             InitializeComponent();
-            if (APIConfiguration.APIUrl.Contains("dev"))
+            if (GlobalSettings.WebServerUrl.Contains("dev"))
             {
                 verificadorModoDev.Text = "Você está em modo de desenvolvimento!";
             }
