@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using FormsHost;
+using Rg.Plugins.Popup.Services;
 using SolleRo;
 using SolleRo.View;
 using Xamarin.Forms;
@@ -113,9 +114,12 @@ namespace SolleRo.Tests
             Achar<Button>(login, "btnEnter").SendClicked();
         }
 
+        // Logs in once this start's version message is shown, so that no popup comes in late.
         public static MasterPageView EntrarNoMaster()
         {
+            PopupNavigation.PopAllAsync();
             var app = Host.Abrir();
+            Esperar(() => PopupNavigation.PopupStack.Any());
             Entrar(app, "ana", "1234");
             Esperar(() => app.MainPage is MasterPageView);
             return (MasterPageView)app.MainPage;

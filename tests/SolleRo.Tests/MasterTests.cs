@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using FormsHost;
 using SolleRo.Helpers;
 using SolleRo.Models;
 using SolleRo.Services;
 using SolleRo.View;
+using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xunit;
@@ -64,18 +66,19 @@ namespace SolleRo.Tests
         [Fact]
         public void RetomarMantemSessaoVivaEVoltaComSessaoEncerrada()
         {
+            // As on the host: no synchronization context, so the app's continuations run as its calls end, in order.
+            SynchronizationContext.SetSynchronizationContext(null);
             var master = EntrarNoMaster();
             var app = Application.Current;
-            PopupNavigation.PopAllAsync();
+            bool carregando() => PopupNavigation.PopupStack.Any(popup => popup.GetType() == typeof(PopupPage));
 
             app.SendResume();
-            Esperar(() => !PopupNavigation.PopupStack.Any());
+            Esperar(() => !carregando());
             Assert.Same(master, app.MainPage);
 
             LoginServices.LogoutUser();
             app.SendResume();
-            Esperar(() => app.MainPage is SelecionarUsuario);
-            Esperar(() => !PopupNavigation.PopupStack.Any(popup => popup.GetType() == typeof(Rg.Plugins.Popup.Pages.PopupPage)));
+            Esperar(() => app.MainPage is SelecionarUsuario && !carregando());
             Assert.Equal("", DependencyService.Get<HttpClientHelper>().Session);
         }
 
