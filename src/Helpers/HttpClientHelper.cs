@@ -61,6 +61,7 @@ namespace SolleRo.Helpers
             }
             catch (Exception e)
             {
+                ErrorMsg();
             }
 
             return default(T);

@@ -18,6 +18,13 @@ namespace SolleRo.Tests
     [Collection("App")]
     public class MasterTests
     {
+        private readonly Ambiente _ambiente;
+
+        public MasterTests(Ambiente ambiente)
+        {
+            _ambiente = ambiente;
+        }
+
         private static ListView Menu(MasterPageView master)
         {
             var menu = (ListView)master.Master.FindByName("ListaMenu");
@@ -80,6 +87,19 @@ namespace SolleRo.Tests
             app.SendResume();
             Esperar(() => app.MainPage is SelecionarUsuario && !carregando());
             Assert.Equal("", DependencyService.Get<HttpClientHelper>().Session);
+
+            EntrarNoMaster();
+            var antes = Host.Alertas.Count;
+            _ambiente.PararServidor();
+            try
+            {
+                Application.Current.SendResume();
+                Assert.StartsWith("Houve um erro com a comunicação", EsperarAlerta(antes));
+            }
+            finally
+            {
+                _ambiente.IniciarServidor();
+            }
         }
 
         [Fact]
