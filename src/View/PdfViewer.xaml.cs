@@ -17,10 +17,10 @@ namespace SolleRo.View
                 case ".pptx":
                 case ".xls":
                 case ".xlsx":
-                    PdfwebView.Source = "https://view.officeapps.live.com/op/view.aspx?src=" + url;
+                    PdfwebView.Source = "https://view.officeapps.live.com/op/view.aspx?src=" + System.Uri.EscapeDataString(url);
                     break;
                 case ".pdf":
-                    PdfwebView.Source = "https://docs.google.com/a/viewer-host.example/viewer?url=" + url;
+                    PdfwebView.Source = "https://docs.google.com/a/viewer-host.example/viewer?url=" + System.Uri.EscapeDataString(url);
                     break;
                 default:
                     PdfwebView.Source = url;

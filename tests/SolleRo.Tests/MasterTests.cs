@@ -117,7 +117,7 @@ namespace SolleRo.Tests
             Assert.False(pagina.Cancel);
             Assert.True(abrirDocumento.Cancel);
             var visualizador = (PdfViewer)((NavigationPage)master.Detail).CurrentPage;
-            Assert.Equal("https://docs.google.com/a/viewer-host.example/viewer?url=" + documento,
+            Assert.Equal("https://docs.google.com/a/viewer-host.example/viewer?url=" + System.Uri.EscapeDataString(documento),
                 ((UrlWebViewSource)visualizador.FindByName<Xamarin.Forms.WebView>("PdfwebView").Source).Url);
 
             DependencyService.Get<XFComponents.Ext.PopupManager>().LoadingPopup("Carregando...");
