@@ -22,6 +22,8 @@ namespace FormsHost
 
         public static void Iniciar()
         {
+            // The app keeps its files in the personal folder, which a phone always has.
+            Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
             Device.PlatformServices = new PlatformServices();
             DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
             DependencyService.RegisterSingleton<IPushNotification>(Push);
