@@ -66,6 +66,22 @@ namespace SolleRo.Tests
             _servidor.WaitForExit();
         }
 
+        // Takes a step with the web service stopped and returns the alert that it brings.
+        public string AlertaSemServidor(Action passo)
+        {
+            var antes = Host.Alertas.Count;
+            PararServidor();
+            try
+            {
+                passo();
+                return EsperarAlerta(antes);
+            }
+            finally
+            {
+                IniciarServidor();
+            }
+        }
+
         public void Dispose()
         {
             PararServidor();
@@ -114,12 +130,18 @@ namespace SolleRo.Tests
             Achar<Button>(login, "btnEnter").SendClicked();
         }
 
-        // Logs in once this start's version message is shown, so that no popup comes in late.
-        public static MasterPageView EntrarNoMaster()
+        // Opens the app and waits for this start's version message, so that no popup or alert comes in late.
+        public static App AbrirAposVersao()
         {
             PopupNavigation.PopAllAsync();
             var app = Host.Abrir();
             Esperar(() => PopupNavigation.PopupStack.Any());
+            return app;
+        }
+
+        public static MasterPageView EntrarNoMaster()
+        {
+            var app = AbrirAposVersao();
             Entrar(app, "ana", "1234");
             Esperar(() => app.MainPage is MasterPageView);
             return (MasterPageView)app.MainPage;

@@ -72,18 +72,10 @@ namespace SolleRo.Tests
         [Fact]
         public void NovoLoginComServicoForaDoArAvisaFalhaDeComunicacao()
         {
-            var app = Host.Abrir();
-            _ambiente.PararServidor();
-            try
-            {
-                var antes = Host.Alertas.Count;
-                Entrar(app, "ana", "1234");
-                Assert.StartsWith("Houve um erro com a comunicação", EsperarAlerta(antes));
-            }
-            finally
-            {
-                _ambiente.IniciarServidor();
-            }
+            var app = AbrirAposVersao();
+
+            Assert.StartsWith("Houve um erro com a comunicação",
+                _ambiente.AlertaSemServidor(() => Entrar(app, "ana", "1234")));
         }
 
         [Fact]
@@ -117,10 +109,8 @@ namespace SolleRo.Tests
         [Fact]
         public void MensagemDeVersaoApareceEFecha()
         {
-            PopupNavigation.PopAllAsync();
-            Host.Abrir();
+            AbrirAposVersao();
 
-            Esperar(() => PopupNavigation.PopupStack.Any());
             var popup = (WsMessagePopup)PopupNavigation.PopupStack.Single();
             Assert.Equal("Há uma nova versão do aplicativo.", popup.FindByName<Label>("lblMsg").Text);
 

@@ -89,17 +89,8 @@ namespace SolleRo.Tests
             Assert.Equal("", DependencyService.Get<HttpClientHelper>().Session);
 
             EntrarNoMaster();
-            var antes = Host.Alertas.Count;
-            _ambiente.PararServidor();
-            try
-            {
-                Application.Current.SendResume();
-                Assert.StartsWith("Houve um erro com a comunicação", EsperarAlerta(antes));
-            }
-            finally
-            {
-                _ambiente.IniciarServidor();
-            }
+            Assert.StartsWith("Houve um erro com a comunicação",
+                _ambiente.AlertaSemServidor(() => Application.Current.SendResume()));
         }
 
         [Fact]
