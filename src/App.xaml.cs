@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using SolleRo.Helpers;
 using SolleRo.Models;
 using SolleRo.View;
-using SQLite;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using XFComponents.Ext;
@@ -23,9 +22,7 @@ namespace SolleRo
             // The login table is created before any page is built.
             StartDatabases();
 
-            Page page = new SelecionarUsuario();
-
-            MainPage = page;
+            MainPage = new SelecionarUsuario();
 
             _httpClientHelper = DependencyService.Get<HttpClientHelper>();
 
@@ -34,9 +31,7 @@ namespace SolleRo
 
         private void StartDatabases()
         {
-            SQLiteConnection conn = DatabaseHelper.GetConnection();
-
-            conn.CreateTable<UsuarioLoginModel>();
+            DatabaseHelper.GetConnection().CreateTable<UsuarioLoginModel>();
         }
 
         protected override void OnStart()
@@ -67,9 +62,7 @@ namespace SolleRo
             // A result of 0 sends the user back to user selection and clears the stored session.
             if ((await _httpClientHelper.ValidarSession()).Equals(0))
             {
-                Page page = new SelecionarUsuario();
-
-                MainPage = page;
+                MainPage = new SelecionarUsuario();
 
                 _httpClientHelper.Session = "";
             }
