@@ -100,7 +100,7 @@ namespace SolleRo.Services
 
                 try
                 {
-                    return webClient.SyncConnectToUrl($"logout", dataJson, format: Format.Json);
+                    return webClient.SyncConnectToUrl("logout", dataJson, format: Format.Json);
                 }
                 catch (Exception ex)
                 {
